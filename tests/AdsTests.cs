@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -12,17 +11,9 @@ public class AdsTests
     /// </summary>
     static string Ads(Action calls, bool removeAds = false)
     {
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        EngineHost.Start(new[] { "InGame_Advert" }, index =>
-        {
-            new GameObject("UserPreferences").AddComponent<UserPreferences>();
-            new GameObject("AdsNetwork").AddComponent<AdsNetwork>();
-        });
+        Play.Start();
         PlayerPrefs.SetInt("RemoveAds", removeAds ? 1 : 0);
-        output.GetStringBuilder().Clear();
-        calls();
-        return output.ToString();
+        return Play.Printed(calls);
     }
 
     [Fact]
