@@ -44,8 +44,8 @@ public class GameOver : MonoBehaviour
         if (PlayerPrefs.GetString("GameOver").Contains("LevelComplete"))
         {
             // Only finishing the highest unlocked level unlocks a new one, so replaying earlier
-            // levels never unlocks more.
-            if (PlayerPrefs.GetInt("LevelId") == PlayerPrefs.GetInt("UnlockedLevels"))
+            // levels never unlocks more; level 15, the last, has no next level to unlock.
+            if (PlayerPrefs.GetInt("LevelId") == PlayerPrefs.GetInt("UnlockedLevels") && PlayerPrefs.GetInt("LevelId") < 15)
             {
                 PlayerPrefs.SetInt("UnlockedLevels", PlayerPrefs.GetInt("UnlockedLevels") + 1);
             }

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Plays the game through the example's typed commands and returns what it printed.
@@ -18,13 +21,11 @@ static class Play
     public static string Start(params string[] lines)
     {
         Console.SetOut(output);
-        output.GetStringBuilder().Clear();
-        Game.Start();
-        foreach (string line in lines)
+        return Printed(() =>
         {
-            Game.Run(line);
-        }
-        return output.ToString();
+            Game.Start();
+            Array.ForEach(lines, Game.Run);
+        });
     }
 
     /// <summary>
@@ -38,4 +39,21 @@ static class Play
     }
 
     public static string More(params string[] lines) => Printed(() => Array.ForEach(lines, Game.Run));
+
+    /// <summary>
+    /// Level selection with the given progress, then a win of the selected level.
+    /// </summary>
+    public static string Win(int level, int unlockedLevels)
+    {
+        Start(ToLevelSelection);
+        PlayerPrefs.SetInt("UnlockedLevels", unlockedLevels);
+        PlayerPrefs.SetInt("LevelId", level);
+        return More(Next, Continue, "touch Player Finish", "wait 1");
+    }
+
+    public static string Scene => SceneManager.GetActiveScene().name;
+
+    public static GameObject Object(string name) => EngineHost.Objects.FirstOrDefault(o => o.name == name);
+
+    public static bool Shown(string name) => Object(name)?.activeInHierarchy == true;
 }
