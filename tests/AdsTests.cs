@@ -29,7 +29,6 @@ public class AdsTests
         PlayerPrefs.SetInt("RemoveAds", 1);
         Assert.Equal("", Play.Printed(() =>
         {
-            StartApp.StartAppWrapper.init();
             SceneManager.LoadScene(0);
             EngineHost.Frame();
             EngineHost.Frame();
@@ -76,7 +75,7 @@ public class AdsTests
     [Fact]
     public void EscapeShowsTheBackAdThenQuits()
     {
-        Assert.Equal("StartApp: back ad\n", Play.Printed(() => Play.Start("key Escape")).Replace("AdMob: banner loaded\nStartApp: splash ad\n", ""));
+        Assert.Equal("StartApp: back ad\n", Play.Start("key Escape").Replace("AdMob: banner loaded\nStartApp: splash ad\n", ""));
         Assert.Equal("Application.Quit\n", Play.More("key Escape"));
         Assert.True(EngineHost.quit);
     }
