@@ -125,13 +125,15 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (MonoBehaviour script in a.components.OfType<MonoBehaviour>().ToArray())
+            Trigger(a, b);
+            Trigger(b, a);
+        }
+
+        static void Trigger(GameObject gameObject, GameObject other)
+        {
+            foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().ToArray())
             {
-                script.Send("OnTriggerEnter", b.GetComponent<Collider>());
-            }
-            foreach (MonoBehaviour script in b.components.OfType<MonoBehaviour>().ToArray())
-            {
-                script.Send("OnTriggerEnter", a.GetComponent<Collider>());
+                script.Send("OnTriggerEnter", other.GetComponent<Collider>());
             }
         }
 
