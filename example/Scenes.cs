@@ -84,13 +84,6 @@ public static class Scenes
 
     static void PlayScene()
     {
-        GameplayController2 levelController = new GameObject("GameplayController2").AddComponent<GameplayController2>();
-        levelController.levels = new GameObject("Levels", levelController.transform);
-        for (int i = 1; i <= 15; i++)
-        {
-            Hidden("Level" + i, levelController.levels.transform);
-        }
-
         GamePlayController controller = new GameObject("GamePlayController").AddComponent<GamePlayController>();
         controller.clickSound = Clip("click");
         controller.pauseGameDialogueBg = new GameObject("PauseDialog", controller.transform);
@@ -100,6 +93,13 @@ public static class Scenes
         controller.okBtn = new GameObject("OkButton", controller.gameObjectiveDialog.transform);
         controller.playContinueBtn = new GameObject("ContinueButton", controller.gameObjectiveDialog.transform);
         controller.reload_image = new GameObject("ReloadImage", controller.transform);
+
+        GameplayController2 levelController = new GameObject("GameplayController2").AddComponent<GameplayController2>();
+        levelController.levels = new GameObject("Levels", levelController.transform);
+        for (int i = 1; i <= 15; i++)
+        {
+            Hidden("Level" + i, levelController.levels.transform);
+        }
 
         TimerPerLevel timer = new GameObject("TimerPerLevel").AddComponent<TimerPerLevel>();
         timer.TimerMinutesText = new GameObject("TimerText", timer.transform).AddComponent<Text>();

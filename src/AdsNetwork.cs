@@ -19,7 +19,7 @@ public class AdsNetwork : MonoBehaviour
     public static event AdReward IncentiveAdReward;
 
     /// <summary>
-    /// Stays null when "RemoveAds" is set, so the static banner calls below would then throw.
+    /// Stays null when "RemoveAds" is set, and the static banner calls below then do nothing.
     /// </summary>
     private static BannerView bannerView;
     private static InterstitialAd admobInterstitial;
@@ -92,17 +92,17 @@ public class AdsNetwork : MonoBehaviour
 
     public static void ShowAdmobBanner()
     {
-        bannerView.Show();
+        bannerView?.Show();
     }
 
     public static void HideAdmobBanner()
     {
-        bannerView.Hide();
+        bannerView?.Hide();
     }
 
     public static void DestroyAdmobBanner()
     {
-        bannerView.Destroy();
+        bannerView?.Destroy();
     }
 
     private void LoadAdmobInterstitial()
@@ -117,6 +117,7 @@ public class AdsNetwork : MonoBehaviour
 
     private void HandleAdmobInterstitialOnAdClosed(object sender, EventArgs args)
     {
+        admobInterstitial.Destroy();
         LoadAdmobInterstitial();
     }
 

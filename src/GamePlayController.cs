@@ -54,7 +54,7 @@ public class GamePlayController : MonoBehaviour
         audiosource.PlayOneShot(clickSound);
         pauseGameDialogueBg.SetActive(false);
         Destroy(player);
-        // Reloading the scene restores play because GameplayController2 sets timeScale back to 1.
+        // Reloading the scene opens the level frozen again behind its objective dialog, as Start does.
         Application.LoadLevel(Application.loadedLevel);
         AdsNetwork.ShowNonIncentiveAd("adcolony", true, true, true, true, true);
     }

@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
+[DefaultExecutionOrder(-1)]
 public class GameplayController2 : MonoBehaviour {
 
     int levelno;

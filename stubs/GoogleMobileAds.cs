@@ -47,5 +47,7 @@ namespace GoogleMobileAds.Api
             loaded = false;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        public void Destroy() => loaded = false;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -70,6 +71,15 @@ public class AdsTests
             AdsNetwork.DestroyAdmobBanner();
             AdsNetwork.RemoveStartappBanner();
         }));
+
+        Assert.Equal("", Ads(() =>
+        {
+            // A launch after ad removal was bought, which never made the banner.
+            typeof(AdsNetwork).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            AdsNetwork.ShowAdmobBanner();
+            AdsNetwork.HideAdmobBanner();
+            AdsNetwork.DestroyAdmobBanner();
+        }, removeAds: true));
     }
 
     [Fact]

@@ -28,7 +28,7 @@ public class LevelTests
         PlayerPrefs.SetInt("LevelId", 2);
         string output = Play.More(Play.Next, "wait 1", "show");
 
-        Assert.Contains("    Levels\n      Level2\n  GamePlayController\n", output);
+        Assert.Contains("    Levels\n      Level2\n  TimerPerLevel\n", output);
         Assert.Contains("ObjectiveText \"Complete all challenging hurdles.", output);
         Assert.Contains("TimerText \"03:20\"", output);
         Assert.Equal(-20f, GameObject.FindGameObjectWithTag("Player").transform.position.z);

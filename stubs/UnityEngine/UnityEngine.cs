@@ -131,6 +131,16 @@ namespace UnityEngine
                 .Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null));
     }
 
+    /// <summary>
+    /// Scripts with a lower order get each message before those of the default order 0.
+    /// </summary>
+    public class DefaultExecutionOrder : Attribute
+    {
+        public readonly int order;
+
+        public DefaultExecutionOrder(int order) => this.order = order;
+    }
+
     public class Collider : Component { }
 
     public class Renderer : Component
