@@ -60,14 +60,14 @@ public class IconWisePromotion : MonoBehaviour {
 
     public void OnButtonClick(Button _button)
     {
-        string url = "https://play.google.com/store/apps/details?id=" + SetIconBundleId(_button.GetComponent<Image>().sprite);
+        string url = "https://play.google.com/store/apps/details?id=" + GetIconBundleId(_button.GetComponent<Image>().sprite);
         Application.OpenURL(url);
     }
 
     /// <summary>
     /// Maps an icon sprite name to its store id; an unknown name gives an empty id.
     /// </summary>
-    string SetIconBundleId(Sprite _sprite)
+    string GetIconBundleId(Sprite _sprite)
     {
         switch (_sprite.name)
         {
