@@ -18,7 +18,7 @@ public class IconWisePromotion : MonoBehaviour {
     {
         yield return new WaitForSeconds(0f);
         SetIconIds();
-        for (int i = 1; i <= 5; i++)
+        for (int i = 1; i <= iconIds.Length; i++)
         {
             transform.GetChild(i).GetComponent<Image>().sprite = Resources.Load<Sprite>(iconPath + iconIds[i - 1]);
         }
@@ -31,8 +31,7 @@ public class IconWisePromotion : MonoBehaviour {
         for (int i = 0; i < iconIds.Length; i++)
         {
             // The upper bound is exclusive, so ids run 1 to 11 to match Icon1 to Icon11.
-            int id = Random.Range(1, 12);
-            iconIds[i] = id;
+            iconIds[i] = Random.Range(1, 12);
         }
         if (IsDuplicateEntryFound())
         {
