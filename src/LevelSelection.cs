@@ -90,17 +90,17 @@ public class LevelSelection : MonoBehaviour
     }
    
 
-    public void OnLevel(GameObject levelNumber)
+    public void OnLevel(GameObject levelButton)
     {
         // A level still showing its lock overlay cannot be selected.
-        if (!levelNumber.transform.GetChild(1).gameObject.activeSelf)
+        if (!levelButton.transform.GetChild(1).gameObject.activeSelf)
         {
             // Moves the marker to the pressed level and clears it on the other unlocked levels.
             for (int i = 1; i <= unlockedLevels; i++)
             {
-                if (i.ToString() == levelNumber.name)
+                if (i.ToString() == levelButton.name)
                 {
-                    levelNumber.transform.GetChild(0).gameObject.SetActive(true);
+                    levelButton.transform.GetChild(0).gameObject.SetActive(true);
                 }
                 else
                 {
@@ -108,7 +108,7 @@ public class LevelSelection : MonoBehaviour
                 }
             }
             // The button name is the level number, so it parses as an int.
-            PlayerPrefs.SetInt("LevelId", int.Parse(levelNumber.name));
+            PlayerPrefs.SetInt("LevelId", int.Parse(levelButton.name));
         }
     }
 
